@@ -1,0 +1,123 @@
+using System;
+
+[System.SerializableAttribute()]
+public partial class CarCamera : UnityEngine.MonoBehaviour
+{
+	/// <summary>
+	/// Defaults used until Start overrides distance and height for the selected truck; damping
+	/// values are per-second rates scaled by deltaTime.
+	/// </summary>
+	public CarCamera()
+	{
+		this.distance = 6.4F;
+		this.height = 1.4F;
+		this.rotationDamping = 3F;
+		this.heightDamping = 2F;
+		this.zoomRacio = 0.5F;
+		this.DefaultFOV = 60;
+	}
+
+	public virtual void Start()
+	{
+		// Missing key returns 0, so with no saved choice the first truck is followed. Any value
+		// above 4 falls through to the last truck.
+		int num = UnityEngine.PlayerPrefs.GetInt("truckSelected111");
+		if (num == 0)
+		{
+			this.car = UnityEngine.GameObject.Find("1").transform;
+			this.distance = 10;
+			this.height = 4;
+		}
+		else
+		{
+			if (num == 1)
+			{
+				this.car = UnityEngine.GameObject.Find("7").transform;
+				this.distance = 10;
+				this.height = 4;
+			}
+			else
+			{
+				if (num == 2)
+				{
+					this.car = UnityEngine.GameObject.Find("9").transform;
+					this.distance = 14;
+					this.height = 6.5F;
+				}
+				else
+				{
+					if (num == 3)
+					{
+						this.car = UnityEngine.GameObject.Find("12").transform;
+						this.distance = 12;
+						this.height = 5;
+					}
+					else
+					{
+						if (num == 4)
+						{
+							this.car = UnityEngine.GameObject.Find("14").transform;
+							this.distance = 10;
+							this.height = 4.5F;
+						}
+						else
+						{
+							this.car = UnityEngine.GameObject.Find("20").transform;
+							this.distance = 11;
+							this.height = 4;
+						}
+					}
+				}
+			}
+		}
+	}
+
+	public virtual void LateUpdate()
+	{
+		float eulerAnglesY = this.rotationVector.y;
+		// Target height is the truck's height plus the offset, so the camera rises and falls with
+		// terrain.
+		float y = this.car.position.y + this.height;
+		float y_2 = this.transform.eulerAngles.y;
+		float y_3 = this.transform.position.y;
+		// LerpAngle takes the short way round 360, so crossing 0/359 does not spin the camera the
+		// long way.
+		y_2 = UnityEngine.Mathf.LerpAngle(y_2, eulerAnglesY, this.rotationDamping * UnityEngine.Time.deltaTime);
+		y_3 = UnityEngine.Mathf.Lerp(y_3, y, this.heightDamping * UnityEngine.Time.deltaTime);
+		UnityEngine.Quaternion rotation = UnityEngine.Quaternion.Euler(0, y_2, 0);
+		// Position is rebuilt each frame from the truck: placed on it, pushed back along the
+		// damped heading by distance, then given the damped height.
+		this.transform.position = this.car.position;
+		this.transform.position = (this.transform.position - (rotation * UnityEngine.Vector3.forward) * this.distance);
+		float y_4 = y_3;
+		UnityEngine.Vector3 position = this.transform.position;
+		float assignedY;
+		position.y = assignedY = y_4;
+		UnityEngine.Vector3 assignedPosition = default(UnityEngine.Vector3);
+		this.transform.position = (assignedPosition = position);
+		// Runs in LateUpdate so the truck has already moved this frame before the camera aims at
+		// it.
+		this.transform.LookAt(this.car);
+	}
+
+	public virtual void FixedUpdate()
+	{
+		// Local forward speed below -0.5 counts as reversing; the small margin keeps the camera
+		// from flipping while nearly stopped.
+		if (!(this.car.InverseTransformDirection(this.car.rigidbody.velocity).z >= -.5F))
+		{
+			this.rotationVector.y = (this.car.eulerAngles.y + 140);
+		}
+		else
+		{
+			this.rotationVector.y = this.car.eulerAngles.y;
+		}
+		float carSpeed = this.car.rigidbody.velocity.magnitude;
+		// FOV grows linearly with speed, e.g. 20 m/s at 0.5 gives 60 + 10 = 70.
+		this.camera.fieldOfView = (this.DefaultFOV + (carSpeed * this.zoomRacio));
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,63 @@
+using System;
+
+[System.SerializableAttribute()]
+public partial class helpCam : UnityEngine.MonoBehaviour
+{
+	/// <summary>
+	/// Same follow logic as CarCamera, but car is never assigned here, so it must be set before the
+	/// first update or the accesses fail.
+	/// </summary>
+	public helpCam()
+	{
+		this.distance = 6.4F;
+		this.height = 1.4F;
+		this.rotationDamping = 3F;
+		this.heightDamping = 2F;
+		this.zoomRacio = 0.5F;
+		this.DefaultFOV = 60;
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void LateUpdate()
+	{
+		float eulerAnglesY = this.rotationVector.y;
+		float y = this.car.position.y + this.height;
+		float y_2 = this.transform.eulerAngles.y;
+		float y_3 = this.transform.position.y;
+		y_2 = UnityEngine.Mathf.LerpAngle(y_2, eulerAnglesY, this.rotationDamping * UnityEngine.Time.deltaTime);
+		y_3 = UnityEngine.Mathf.Lerp(y_3, y, this.heightDamping * UnityEngine.Time.deltaTime);
+		UnityEngine.Quaternion rotation = UnityEngine.Quaternion.Euler(0, y_2, 0);
+		this.transform.position = this.car.position;
+		this.transform.position = (this.transform.position - (rotation * UnityEngine.Vector3.forward) * this.distance);
+		float y_4 = y_3;
+		UnityEngine.Vector3 position = this.transform.position;
+		float assignedY;
+		position.y = assignedY = y_4;
+		UnityEngine.Vector3 assignedPosition = default(UnityEngine.Vector3);
+		this.transform.position = (assignedPosition = position);
+		this.transform.LookAt(this.car);
+	}
+
+	public virtual void FixedUpdate()
+	{
+		// Reversing faster than 0.5 units per second in local z swings the target heading 140
+		// degrees round.
+		if (!(this.car.InverseTransformDirection(this.car.rigidbody.velocity).z >= -.5F))
+		{
+			this.rotationVector.y = (this.car.eulerAngles.y + 140);
+		}
+		else
+		{
+			this.rotationVector.y = this.car.eulerAngles.y;
+		}
+		float carSpeed = this.car.rigidbody.velocity.magnitude;
+		this.camera.fieldOfView = (this.DefaultFOV + (carSpeed * this.zoomRacio));
+	}
+
+	public virtual void Main()
+	{
+	}
+}
