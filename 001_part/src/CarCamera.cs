@@ -3,6 +3,15 @@ using System;
 [System.SerializableAttribute()]
 public partial class CarCamera : UnityEngine.MonoBehaviour
 {
+	public float distance;
+	public float height;
+	public float rotationDamping;
+	public float heightDamping;
+	public float zoomRacio;
+	public float DefaultFOV;
+	public UnityEngine.Transform car;
+	public UnityEngine.Vector3 rotationVector;
+
 	/// <summary>
 	/// Defaults used until Start overrides distance and height for the selected truck; damping
 	/// values are per-second rates scaled by deltaTime.

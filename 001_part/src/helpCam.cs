@@ -3,6 +3,15 @@ using System;
 [System.SerializableAttribute()]
 public partial class helpCam : UnityEngine.MonoBehaviour
 {
+	public float distance;
+	public float height;
+	public float rotationDamping;
+	public float heightDamping;
+	public float zoomRacio;
+	public float DefaultFOV;
+	public UnityEngine.Transform car;
+	public UnityEngine.Vector3 rotationVector;
+
 	/// <summary>
 	/// Same follow logic as CarCamera, but car is never assigned here, so it must be set before the
 	/// first update or the accesses fail.

@@ -3,6 +3,11 @@ using System;
 [System.SerializableAttribute()]
 public partial class muzzleFlash : UnityEngine.MonoBehaviour
 {
+	public float minLife;
+	public float maxLife;
+	public float destroyTime;
+	public float angle;
+
 	public muzzleFlash()
 	{
 		this.minLife = 0.05F;

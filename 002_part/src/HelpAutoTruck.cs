@@ -222,7 +222,7 @@ public class HelpAutoTruck : MonoBehaviour
                 {
                     GameObject snd = GameObject.Find("forSound");
                     BGSound SFX = snd.GetComponent<BGSound>();
-                    SFX.AcidentSound();
+                    SFX.playAccidentSound();
                 }
                 EnemyCarFlag.SetActive(false);
                 flag1.SetActive(true);
@@ -249,7 +249,7 @@ public class HelpAutoTruck : MonoBehaviour
             {
                 GameObject snd = GameObject.Find("forSound");
                 BGSound SFX = snd.GetComponent<BGSound>();
-                SFX.AcidentSound();
+                SFX.playAccidentSound();
             }
             RunCarCheck = false;
             RearLeftWheel.motorTorque = 0f;

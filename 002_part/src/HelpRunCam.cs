@@ -84,10 +84,10 @@ public class HelpRunCam : MonoBehaviour {
 		}
 		ArowMenu.enabled = false;
 
-		// Expects an object named "7" carrying Help_AutoTruck; setting RunCarCheck there starts
+		// Expects an object named "7" carrying HelpAutoTruck; setting RunCarCheck there starts
 		// that truck's steering and drive.
 		GameObject whrtoget = GameObject.Find ("7");
-		Help_AutoTruck foo = whrtoget.GetComponent<Help_AutoTruck> ();
+		HelpAutoTruck foo = whrtoget.GetComponent<HelpAutoTruck> ();
 		foo.RunCarCheck = true;
 
 	}
