@@ -226,6 +226,17 @@ public class HitTests : Play {
 	}
 
 	[Fact]
+	public void EnemyRocketLaunchesThePlayerWithoutAHit () {
+		Race(0);
+		Do("move 1 -45 0 20");
+		Run(3.1f);
+		Do("trigger 1 MYROCKET(Clone)");
+		Run(0.5f);
+		Assert.True(Obj("1").transform.position.y > 2f);
+		Assert.Equal(0, Get<Timer>("PlayAreaMenu").HITCOUNT);
+	}
+
+	[Fact]
 	public void TwentyPlayerBulletsLaunchARival () {
 		Race(0);
 		Do("click PlayAreaMenu shootPressDown");

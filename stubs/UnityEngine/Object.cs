@@ -201,12 +201,10 @@ namespace UnityEngine {
 
 		public Quaternion localRotation {
 			get { return parent == null ? rotation : Quaternion.Inverse(parent.rotation) * rotation; }
-			set { rotation = parent == null ? value : parent.rotation * value; }
 		}
 
 		public Vector3 eulerAngles {
 			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
 		}
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }

@@ -59,7 +59,6 @@ namespace UnityEngine {
 	public struct RaycastHit {
 
 		public Collider collider;
-		public float distance;
 	}
 
 	public static class Physics {
@@ -87,7 +86,6 @@ namespace UnityEngine {
 				if (at <= maxDistance && at < best) {
 					best = at;
 					hitInfo.collider = c;
-					hitInfo.distance = at;
 				}
 			}
 			return hitInfo.collider != null;
