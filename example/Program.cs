@@ -49,12 +49,7 @@ public static class Program {
 		Application.requestedLevel = null;
 		if (level != null) {
 			said += "\nlevel asked for: " + level;
-			if (Scenes.Load(level)) {
-				Engine.Step(Frame);
-				said += ", loaded";
-			} else {
-				said += " (holds no scripts of this project; not loaded)";
-			}
+			said += Open(level) ? ", loaded" : " (holds no scripts of this project; not loaded)";
 		}
 		return said;
 	}
@@ -63,9 +58,7 @@ public static class Program {
 		switch (w[0]) {
 		case "load":
 			string level = line.Substring(5).Trim();
-			if (!Scenes.Load(level)) return "no scene " + level + " in this example";
-			Engine.Step(Frame);
-			return "loaded " + level;
+			return Open(level) ? "loaded " + level : "no scene " + level + " in this example";
 		case "pref":
 			PlayerPrefs.SetInt(w[1], int.Parse(w[2]));
 			return w[1] + " = " + w[2];
@@ -119,6 +112,15 @@ public static class Program {
 			return w.Length > 2 ? w[1] + " " + w[2] + " = " + Text(Member(Object(w[1]), w[2])) : Show(Object(w[1]));
 		}
 		return "unknown command " + w[0];
+	}
+
+	/// <summary>
+	/// Builds the level, where the example has it, and runs its first frame so that its scripts start.
+	/// </summary>
+	static bool Open (string level) {
+		if (!Scenes.Load(level)) return false;
+		Engine.Step(Frame);
+		return true;
 	}
 
 	static GameObject Object (string path) {

@@ -122,10 +122,7 @@ namespace UnityEngine {
 			foreach (GameObject go in Engine.objects) {
 				if (go.name != parts[0] || !go.activeInHierarchy) continue;
 				if (fromRoot && go.transform.parent != null) continue;
-				Transform t = go.transform;
-				for (int i = 1; t != null && i < parts.Length; i++) {
-					t = t.Child(parts[i], true);
-				}
+				Transform t = go.transform.Walk(parts, 1, true);
 				if (t != null) return t.gameObject;
 			}
 			return null;
@@ -217,24 +214,25 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
+		/// Follows the names from parts[first] on down through the children.
+		/// </summary>
+		internal Transform Walk (string[] parts, int first, bool activeOnly) {
+			Transform t = this;
+			for (int i = first; t != null && i < parts.Length; i++) {
+				t = t.Child(parts[i], activeOnly);
+			}
+			return t;
+		}
+
+		/// <summary>
 		/// A child by path, or with a leading "/" a path from a root object; inactive ones too.
 		/// </summary>
 		public Transform Find (string path) {
 			string[] parts = path.TrimStart('/').Split('/');
-			if (!path.StartsWith("/")) {
-				Transform t = this;
-				foreach (string part in parts) {
-					if (t == null) break;
-					t = t.Child(part, false);
-				}
-				return t;
-			}
+			if (!path.StartsWith("/")) return Walk(parts, 0, false);
 			foreach (GameObject go in Engine.objects) {
 				if (go.name != parts[0] || go.transform.parent != null) continue;
-				Transform t = go.transform;
-				for (int i = 1; t != null && i < parts.Length; i++) {
-					t = t.Child(parts[i], false);
-				}
+				Transform t = go.transform.Walk(parts, 1, false);
 				if (t != null) return t;
 			}
 			return null;
