@@ -17,6 +17,10 @@ public class AiTruckTests : Play {
 		Run(0.02f);
 		Assert.Equal(0f, truck.RearLeftWheel.motorTorque);
 		Assert.Equal(5f, truck.RearLeftWheel.brakeTorque);
+		Do("velocity 7 0 0 0");
+		Obj("1").SetActive(false);
+		Run(0.02f);
+		Assert.Equal(10f, truck.RearLeftWheel.motorTorque);
 	}
 
 	[Fact]
@@ -66,7 +70,7 @@ public class AiTruckTests : Play {
 		Run(14.5f);
 		Assert.Equal(new Vector3(-45, 0, 0), Obj("7").transform.position);
 		Run(1);
-		Assert.Equal(new Vector3(-45, 3, -30), Obj("7").transform.position);
+		Assert.Equal(new Vector3(-45, 3, -40), Obj("7").transform.position);
 	}
 
 	[Fact]
@@ -79,7 +83,7 @@ public class AiTruckTests : Play {
 		}
 		Assert.Equal(-17f, Obj("7").transform.position.x);
 		Run(1.5f);
-		Assert.Equal(new Vector3(-45, 3, -30), Obj("7").transform.position);
+		Assert.Equal(new Vector3(-45, 3, -40), Obj("7").transform.position);
 	}
 }
 

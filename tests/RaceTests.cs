@@ -103,6 +103,7 @@ public class PlayerTruckTests : Play {
 		Race(0);
 		TruckControl truck = Get<TruckControl>("1");
 		Timer timer = Get<Timer>("PlayAreaMenu");
+		Assert.True(timer.booster.interactable);
 		Do("click PlayAreaMenu boosterTrigger");
 		Run(0.02f);
 		Assert.Equal(100f, truck.topSpeed);
@@ -151,10 +152,17 @@ public class PlayerTruckTests : Play {
 		Assert.False(Get<Canvas>("GameoverMenu").enabled);
 		Assert.True(Obj("7/Flag").activeSelf);
 		Run(15);
+		foreach (string rival in new string[] { "9 gate3", "12 gate4", "14 gate5", "20 gate6" }) Do("trigger " + rival);
+		Assert.False(Get<Canvas>("GameoverMenu").enabled);
+		Assert.False(Physics.GetIgnoreCollision(Obj("9").collider, Obj("1").collider));
 		Do("trigger 7 gate2");
 		Assert.True(Get<Canvas>("GameoverMenu").enabled);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Contains("green ground raxcing, loaded", Do("click PlayAreaMenu PlayAgainClick"));
+		Assert.False(Get<Canvas>("GameoverMenu").enabled);
+		Race(1);
+		Run(15);
+		Do("trigger 1 gate1");
 		Assert.False(Get<Canvas>("GameoverMenu").enabled);
 	}
 }

@@ -187,7 +187,7 @@ public class EnemyTruckControl1 : MonoBehaviour {
 	{
 		GameObject Player = GameObject.FindGameObjectWithTag ("Player");
 		GameObject EnemyFlag = GameObject.FindGameObjectWithTag ("FLAG");
-		TruckControl g2 = Player.GetComponent<TruckControl> ();
+		TruckControl g2 = Player ? Player.GetComponent<TruckControl> () : null;
 		if (Player) {
 			float playerPosX = 0;
 			float playerPosZ = 0;
@@ -485,12 +485,12 @@ public class EnemyTruckControl1 : MonoBehaviour {
 	
 	void getPathForReset ()
 	{
-		// GetComponentsInChildren includes the ResetPoint_1 root itself. The transform check only
-		// skips this truck's own transform, so the root stays in the path.
+		// GetComponentsInChildren includes the ResetPoint_1 root itself; the check skips it, so only
+		// its child points are reset candidates.
 		path_objs = safePoints.GetComponentsInChildren<Transform>();
 		path = new List<Transform> ();
 		foreach (Transform path_obj in path_objs) {
-			if (path_obj != transform) {
+			if (path_obj != safePoints) {
 				path_objs = safePoints.GetComponentsInChildren<Transform> ();
 				path.Add (path_obj);
 				
@@ -506,11 +506,11 @@ public class EnemyTruckControl1 : MonoBehaviour {
 			other1.gameObject.SetActive(false);
 		}
 		if (other1.tag == "GATE1") {
-			// For 2 s after the gate, flag swaps are turned off and contact with rival trucks is
-			// ignored, so a crowd at the gate cannot pass the flag.
+			// For 2 s after the gate, flag swaps are turned off and, while this truck carries the
+			// flag, contact with rival trucks is ignored, so a crowd at the gate cannot pass the flag.
 			flagproblem = false;
 			StartCoroutine(onProblemTrue());
-			if (flag1) {
+			if (flag1.activeSelf) {
 				GameObject EnemyCar = GameObject.FindGameObjectWithTag ("Player");
 				if(EnemyCar)
 				{

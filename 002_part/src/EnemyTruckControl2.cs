@@ -173,7 +173,7 @@ public class EnemyTruckControl2 : MonoBehaviour
 	private void GetSteer()
 	{
 		GameObject Player = GameObject.FindGameObjectWithTag("Player");
-		TruckControl Script = Player.GetComponent<TruckControl>();
+		TruckControl Script = Player ? Player.GetComponent<TruckControl>() : null;
 		GameObject FLAG = GameObject.FindGameObjectWithTag("FLAG");
 
 		if (Player)
@@ -275,6 +275,8 @@ public class EnemyTruckControl2 : MonoBehaviour
 		// torque stops above about 19.6 units per second.
 		speed = GetComponent<Rigidbody>().velocity.magnitude * 5;
 		speed = Mathf.Round(speed);
+		// A reset holds the truck on its brakes until ResetGo sets RunCarCheck again.
+		if (!RunCarCheck) return;
 		if (speed <= topSpeed)
 		{
 			RearLeftWheel.motorTorque = maxTroque;
@@ -514,15 +516,15 @@ public class EnemyTruckControl2 : MonoBehaviour
 	}
 	void getPathForReset()
 	{
-		// GetComponentsInChildren includes the ResetPoint_2 root itself. The check below only
-		// excludes this truck's own transform, so the root is also a respawn candidate.
+		// GetComponentsInChildren includes the ResetPoint_2 root itself. The check below excludes
+		// it, so only its child points are respawn candidates.
 		path_objs = safePoints.GetComponentsInChildren<Transform>();
 
 		path = new List<Transform>();
 
 		foreach (Transform path_obj in path_objs)
 		{
-			if (path_obj != transform)
+			if (path_obj != safePoints)
 			{
 				path_objs = safePoints.GetComponentsInChildren<Transform>();
 
@@ -544,11 +546,11 @@ public class EnemyTruckControl2 : MonoBehaviour
 
 		if (other1.tag == "GATE2")
 		{
-			// Passing through the gate disables flag swaps and ignores collisions with all trucks
-			// for 2 seconds. onProblemTrue restores both afterward.
+			// Passing through the gate disables flag swaps and, with the flag, ignores collisions
+			// with all trucks for 2 seconds. onProblemTrue restores both afterward.
 			flagproblem = false;
 			StartCoroutine(onProblemTrue());
-			if (flag1)
+			if (flag1.activeSelf)
 			{
 				GameObject Player = GameObject.FindGameObjectWithTag("Player");
 				if (Player) Physics.IgnoreCollision(gameObject.collider, Player.collider);

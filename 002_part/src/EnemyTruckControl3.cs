@@ -204,7 +204,7 @@ public class EnemyTruckControl3 : MonoBehaviour {
 
 		GameObject myPlayer=GameObject.FindGameObjectWithTag("Player");
 	
-		TruckControl NavScript = myPlayer.GetComponent<TruckControl>();
+		TruckControl NavScript = myPlayer ? myPlayer.GetComponent<TruckControl>() : null;
 		GameObject FlagPlayer = GameObject.FindGameObjectWithTag("FLAG");
 
 		if (myPlayer) {
@@ -300,6 +300,8 @@ public class EnemyTruckControl3 : MonoBehaviour {
 		// The velocity is scaled by 5 and rounded, so topSpeed 98 corresponds to about 19.6 m/s.
 		speed = rigidbody.velocity.magnitude*5;
 		speed = Mathf.Round (speed); 
+		// A reset holds the truck on its brakes until ResetGo sets RunCarCheck again.
+		if (!RunCarCheck) return;
 		// Below the cap the rear wheels drive and the brakes are released. Above it, drive is cut
 		// and a light brake is applied until the speed drops back under.
 		if (speed <= topSpeed) {
@@ -544,14 +546,14 @@ public class EnemyTruckControl3 : MonoBehaviour {
 	
 	/// <summary>
 	/// Collects every transform under the reset-point root. GetComponentsInChildren includes the
-	/// root itself, so it becomes a candidate spawn point too.
+	/// root itself, which the check skips.
 	/// </summary>
 	void getPathForReset(){
 		
 		path_objs = safePoints.GetComponentsInChildren<Transform>();
 		path = new List<Transform> ();
 		foreach(Transform path_obj in path_objs){
-			if(path_obj!=this.transform){
+			if(path_obj!=safePoints){
 				
 				path_objs = safePoints.GetComponentsInChildren<Transform>();
 				path.Add(path_obj);
@@ -569,14 +571,14 @@ public class EnemyTruckControl3 : MonoBehaviour {
 		}
 
 		
-		// Reaching the gate disables collisions with every other truck. onProblemTrue turns them
-		// back on 2 s later, so the truck can pass through the gate crowd.
+		// Reaching the gate with the flag disables collisions with every other truck. onProblemTrue
+		// turns them back on 2 s later, so the truck can pass through the gate crowd.
 		if (other1.tag == "GATE3") {
 			// While this is false, OnCollisionExit ignores contacts, so no flag swaps happen
 			// during the gate grace period.
 			flagproblem=false;
 			StartCoroutine(onProblemTrue());
-			if(flag1){
+			if(flag1.activeSelf){
 				GameObject Player =  GameObject.FindGameObjectWithTag("Player");
 				
 				if(Player){

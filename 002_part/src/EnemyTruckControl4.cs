@@ -176,10 +176,9 @@ public class EnemyTruckControl4 : MonoBehaviour
     void GetSteer()
     {
 
-        // FIND is dereferenced before the null check below, so the player object must exist for
-        // this method to run at all.
+        // With no active player, SCRIPT stays null and the check below skips the steering.
         GameObject FIND = GameObject.FindGameObjectWithTag("Player");
-        TruckControl SCRIPT = FIND.GetComponent<TruckControl>();
+        TruckControl SCRIPT = FIND ? FIND.GetComponent<TruckControl>() : null;
 
         GameObject Find2 = GameObject.FindGameObjectWithTag("FLAG");
 
@@ -289,6 +288,8 @@ public class EnemyTruckControl4 : MonoBehaviour
         // per second. Above that value, motor torque is removed and a brake is applied instead.
         speed = this.GetComponent<Rigidbody>().velocity.magnitude * 5f;
         speed = Mathf.Round(speed);
+        // A reset holds the truck on its brakes until ResetGo sets RunCarCheck again.
+        if (!RunCarCheck) return;
 
         if (speed <= topSpeed)
         {
@@ -521,10 +522,8 @@ public class EnemyTruckControl4 : MonoBehaviour
         path = new List<Transform>();
         foreach (Transform path_obj in path_objs)
         {
-            // This comparison is against the truck's transform, not safePoints. The ResetPoint_4
-            // parent therefore passes the check and is added as a candidate along with its
-            // children.
-            if (path_obj != transform)
+            // The ResetPoint_4 parent is skipped; only its children are candidates.
+            if (path_obj != safePoints)
             {
                 path_objs = safePoints.GetComponentsInChildren<Transform>();
                 path.Add(path_obj);
@@ -545,9 +544,8 @@ public class EnemyTruckControl4 : MonoBehaviour
             // until onProblemTrue restores it together with collisions.
             flagproblem = false;
             StartCoroutine(onProblemTrue());
-            // flag1 is tested only for existence here, not for activeSelf, so collisions are
-            // ignored on any pass through the gate.
-            if (flag1)
+            // Only a pass that carries the flag ignores collisions and can end the game.
+            if (flag1.activeSelf)
             {
                 GameObject checkEnemy1;
                 checkEnemy1 = GameObject.FindGameObjectWithTag("Player");

@@ -185,7 +185,7 @@ public class EnemyTruckControl5 : MonoBehaviour {
 	{
 		
 		GameObject HitV = GameObject.FindGameObjectWithTag("Player");
-		TruckControl playerScript = HitV.GetComponent<TruckControl> ();
+		TruckControl playerScript = (HitV) != null ? HitV.GetComponent<TruckControl> () : null;
 		GameObject Flag=GameObject.FindGameObjectWithTag("FLAG");
 		if((HitV) != null)
 		{
@@ -297,7 +297,8 @@ public class EnemyTruckControl5 : MonoBehaviour {
 		speed = GetComponent<Rigidbody>().velocity.magnitude * 5;
 		
 		speed = Mathf.Round(speed);
-		
+		// A reset holds the truck on its brakes until ResetGo sets RunCarCheck again.
+		if (RunCarCheck)
 		{
 			// Below the cap the rear wheels drive freely. Above it the drive is removed and a
 			// brake is applied until the speed falls back under the cap.
@@ -528,7 +529,7 @@ public class EnemyTruckControl5 : MonoBehaviour {
 		path = new List<Transform>();
 		foreach (Transform point in path_objs)
 		{
-			if (point != this.transform)
+			if (point != safePoints)
 			{
 				path_objs = safePoints.GetComponentsInChildren<Transform>();
 				path.Add(point);
@@ -549,11 +550,11 @@ public class EnemyTruckControl5 : MonoBehaviour {
 		}
 		if (other1.tag == "GATE5") 
 		{
-			// Flag swaps are turned off and collisions with every racer are ignored while the
-			// truck passes the gate; onProblemTrue restores both after 2 s.
+			// Flag swaps are turned off and, with the flag, collisions with every racer are ignored
+			// while the truck passes the gate; onProblemTrue restores both after 2 s.
 			flagproblem=false;
 			StartCoroutine(onProblemTrue());
-			if (flag1) {	
+			if (flag1.activeSelf) {	
 				
 				GameObject flagCollider= GameObject.FindGameObjectWithTag("Player");
 				

@@ -220,7 +220,7 @@ public class EnemyTruckControl6 : MonoBehaviour
 	private void GetSteer()
 	{
 		GameObject wayPoint = GameObject.FindGameObjectWithTag ("Player");
-		TruckControl loadWAypoint = wayPoint.GetComponent<TruckControl> ();
+		TruckControl loadWAypoint = wayPoint ? wayPoint.GetComponent<TruckControl> () : null;
 		GameObject flagUi = GameObject.FindGameObjectWithTag ("FLAG");
 		if (wayPoint) {
 			// With no flag anywhere the target stays at world x=0, z=0.
@@ -318,6 +318,8 @@ public class EnemyTruckControl6 : MonoBehaviour
 			// drive switches to braking.
 			speed = GetComponent<Rigidbody>().velocity.magnitude * 5;
 			speed = Mathf.Round(speed);
+			// A reset holds the truck on its brakes until ResetGo sets RunCarCheck again.
+			if (!RunCarCheck) return;
 			if (speed <= topSpeed )
 			{
 				RearLeftWheel.motorTorque = maxTroque;
@@ -468,12 +470,12 @@ public class EnemyTruckControl6 : MonoBehaviour
 	
 	void getPathForReset()
 	{ 
-		// GetComponentsInChildren includes the safePoints parent, so it is a reset point too.
+		// GetComponentsInChildren includes the safePoints parent, which the check skips.
 		path_objs = safePoints.GetComponentsInChildren<Transform>();
 		path= new List<Transform>();
 		foreach (Transform path_obj in path_objs)
 		{ 
-			if(path_obj != transform)
+			if(path_obj != safePoints)
 			{ 
 				path_objs = safePoints.GetComponentsInChildren<Transform>();
 				path.Add(path_obj);
@@ -498,14 +500,14 @@ public class EnemyTruckControl6 : MonoBehaviour
 			flag1.SetActive(true);
 			other1.gameObject.SetActive(false);
 		}
-		// On reaching the gate, collisions with all other trucks are turned off for 2 seconds and
-		// flag swaps are paused.
+		// On reaching the gate with the flag, collisions with all other trucks are turned off for 2
+		// seconds; flag swaps are paused on any pass.
 		if(other1.tag == "GATE6")
 		{
 			flagproblem = false;
 			StartCoroutine(onProblemTrue());
-			// This tests that the reference exists, not that the flag is carried.
-			if(flag1)
+			// Only a truck that carries the flag scores.
+			if(flag1.activeSelf)
 			{ 
 				GameObject ff = GameObject.FindGameObjectWithTag("Player");
 				if(ff)

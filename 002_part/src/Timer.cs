@@ -81,9 +81,7 @@ public Renderer r6;
 
  	void Start () {
 
-		// bosterManage recomputes isBooster from boosterCount right away. The line below then
-		// disables the button even when boosters are left, so it stays unusable until bosterManage
-		// runs again.
+		// bosterManage recomputes isBooster from boosterCount right away, and the button follows it.
 		isBooster = false;
 
 		bosterManage ();
@@ -95,7 +93,7 @@ public Renderer r6;
 
 		selectFlag ();
 
-		booster.interactable = false;
+		booster.interactable = isBooster;
 
 
 		// Vehicle index to scene object: 0 to "1", 1 to "7", 2 to "9", 3 to "12", 4 to "14", 5 to
@@ -287,8 +285,8 @@ public void musicOnOff(){
 
 
         
-        // This reads the quaternion's raw x, y and z components, not its Euler angles.
-        Quaternion plushRot = Quaternion.Euler(myGolly.transform.rotation.x + 90, myGolly.transform.rotation.y, myGolly.transform.rotation.z);
+        // The flash takes the mount's Euler angles, turned 90 degrees about x.
+        Quaternion plushRot = Quaternion.Euler(myGolly.transform.eulerAngles.x + 90, myGolly.transform.eulerAngles.y, myGolly.transform.eulerAngles.z);
          // With rate = 2, this gives Time.time + 0.5. rate is a float, so 1 / rate does not
          // truncate to 0.
          nextMuzzleFlashTime = Time.time + 1 / rate; 
@@ -307,7 +305,7 @@ public void musicOnOff(){
        newbulet1 = Instantiate(Resources.Load("UGoli") as GameObject, myGolly1.transform.position, myGolly1.transform.rotation) as GameObject;
          newbulet1.rigidbody.AddForce(newbulet1.transform.forward * 70);
 
-        Quaternion plushRot1 = Quaternion.Euler(myGolly1.transform.rotation.x + 90, myGolly1.transform.rotation.y, myGolly1.transform.rotation.z);
+        Quaternion plushRot1 = Quaternion.Euler(myGolly1.transform.eulerAngles.x + 90, myGolly1.transform.eulerAngles.y, myGolly1.transform.eulerAngles.z);
          nextMuzzleFlashTime = Time.time + 1 / rate; 
         GameObject newMuzzleFlash1 = Instantiate(Resources.Load("muzzleFlash") as GameObject, myGolly1.transform.position, plushRot1) as GameObject; 
         materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -321,7 +319,7 @@ public void musicOnOff(){
          newbulet2.rigidbody.AddForce(newbulet2.transform.forward * 70);
 
         // The rear flashes add 180 on y so they point backwards, out of the rear mounts.
-        Quaternion plushRot2 = Quaternion.Euler(backMyGolly.transform.rotation.x + 90, backMyGolly.transform.rotation.y+180, backMyGolly.transform.rotation.z);
+        Quaternion plushRot2 = Quaternion.Euler(backMyGolly.transform.eulerAngles.x + 90, backMyGolly.transform.eulerAngles.y+180, backMyGolly.transform.eulerAngles.z);
          nextMuzzleFlashTime = Time.time + 1 / rate; 
         GameObject newMuzzleFlash2 = Instantiate(Resources.Load("muzzleFlash") as GameObject, backMyGolly.transform.position, plushRot2) as GameObject; 
         materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -334,7 +332,7 @@ public void musicOnOff(){
        newbulet3 = Instantiate(Resources.Load("UGoli") as GameObject, backMyGolly1.transform.position, backMyGolly1.transform.rotation) as GameObject;
          newbulet3.rigidbody.AddForce(newbulet3.transform.forward * 70);
 
-        Quaternion plushRot3 = Quaternion.Euler(backMyGolly1.transform.rotation.x + 90, backMyGolly1.transform.rotation.y+180, backMyGolly1.transform.rotation.z);
+        Quaternion plushRot3 = Quaternion.Euler(backMyGolly1.transform.eulerAngles.x + 90, backMyGolly1.transform.eulerAngles.y+180, backMyGolly1.transform.eulerAngles.z);
          nextMuzzleFlashTime = Time.time + 1 / rate; 
         GameObject newMuzzleFlash3 = Instantiate(Resources.Load("muzzleFlash") as GameObject, backMyGolly1.transform.position, plushRot3) as GameObject; 
         materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -363,7 +361,7 @@ public void musicOnOff(){
 
 
         
-        Quaternion plushRot = Quaternion.Euler(myGolly.transform.rotation.x + 90, myGolly.transform.rotation.y, myGolly.transform.rotation.z);
+        Quaternion plushRot = Quaternion.Euler(myGolly.transform.eulerAngles.x + 90, myGolly.transform.eulerAngles.y, myGolly.transform.eulerAngles.z);
          nextMuzzleFlashTime = Time.time + 1 / rate; 
         GameObject newMuzzleFlash = Instantiate(Resources.Load("muzzleFlash") as GameObject, myGolly.transform.position, plushRot) as GameObject; 
         int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -375,7 +373,7 @@ public void musicOnOff(){
        newbulet1 = Instantiate(Resources.Load("UGoli") as GameObject, myGolly1.transform.position, myGolly1.transform.rotation) as GameObject;
          newbulet1.rigidbody.AddForce(newbulet1.transform.forward * 70);
 
-        Quaternion plushRot1 = Quaternion.Euler(myGolly1.transform.rotation.x + 90, myGolly1.transform.rotation.y, myGolly1.transform.rotation.z);
+        Quaternion plushRot1 = Quaternion.Euler(myGolly1.transform.eulerAngles.x + 90, myGolly1.transform.eulerAngles.y, myGolly1.transform.eulerAngles.z);
          nextMuzzleFlashTime = Time.time + 1 / rate; 
         GameObject newMuzzleFlash1 = Instantiate(Resources.Load("muzzleFlash") as GameObject, myGolly1.transform.position, plushRot1) as GameObject; 
         materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -399,7 +397,7 @@ public void musicOnOff(){
        newbulet2 = Instantiate(Resources.Load("UGoli") as GameObject, backMyGolly.transform.position, backMyGolly.transform.rotation) as GameObject;
          newbulet2.rigidbody.AddForce(newbulet2.transform.forward * 70);
 
-        Quaternion plushRot2 = Quaternion.Euler(backMyGolly.transform.rotation.x + 90, backMyGolly.transform.rotation.y+180, backMyGolly.transform.rotation.z);
+        Quaternion plushRot2 = Quaternion.Euler(backMyGolly.transform.eulerAngles.x + 90, backMyGolly.transform.eulerAngles.y+180, backMyGolly.transform.eulerAngles.z);
          nextMuzzleFlashTime = Time.time + 1 / rate; 
         GameObject newMuzzleFlash2 = Instantiate(Resources.Load("muzzleFlash") as GameObject, backMyGolly.transform.position, plushRot2) as GameObject; 
         int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -427,7 +425,7 @@ public void musicOnOff(){
 
 
         
-        Quaternion plushRot = Quaternion.Euler(myGolly.transform.rotation.x + 90, myGolly.transform.rotation.y, myGolly.transform.rotation.z);
+        Quaternion plushRot = Quaternion.Euler(myGolly.transform.eulerAngles.x + 90, myGolly.transform.eulerAngles.y, myGolly.transform.eulerAngles.z);
          nextMuzzleFlashTime = Time.time + 1 / rate; 
         GameObject newMuzzleFlash = Instantiate(Resources.Load("muzzleFlash") as GameObject, myGolly.transform.position, plushRot) as GameObject; 
         int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -439,7 +437,7 @@ public void musicOnOff(){
        newbulet1 = Instantiate(Resources.Load("UGoli") as GameObject, myGolly1.transform.position, myGolly1.transform.rotation) as GameObject;
          newbulet1.rigidbody.AddForce(newbulet1.transform.forward * 70);
 
-        Quaternion plushRot1 = Quaternion.Euler(myGolly1.transform.rotation.x + 90, myGolly1.transform.rotation.y, myGolly1.transform.rotation.z);
+        Quaternion plushRot1 = Quaternion.Euler(myGolly1.transform.eulerAngles.x + 90, myGolly1.transform.eulerAngles.y, myGolly1.transform.eulerAngles.z);
          nextMuzzleFlashTime = Time.time + 1 / rate; 
         GameObject newMuzzleFlash1 = Instantiate(Resources.Load("muzzleFlash") as GameObject, myGolly1.transform.position, plushRot1) as GameObject; 
         materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -450,7 +448,7 @@ public void musicOnOff(){
        newbulet2 = Instantiate(Resources.Load("UGoli") as GameObject, backMyGolly.transform.position, backMyGolly.transform.rotation) as GameObject;
          newbulet2.rigidbody.AddForce(newbulet2.transform.forward * 70);
 
-        Quaternion plushRot2 = Quaternion.Euler(backMyGolly.transform.rotation.x + 90, backMyGolly.transform.rotation.y+180, backMyGolly.transform.rotation.z);
+        Quaternion plushRot2 = Quaternion.Euler(backMyGolly.transform.eulerAngles.x + 90, backMyGolly.transform.eulerAngles.y+180, backMyGolly.transform.eulerAngles.z);
          nextMuzzleFlashTime = Time.time + 1 / rate; 
         GameObject newMuzzleFlash2 = Instantiate(Resources.Load("muzzleFlash") as GameObject, backMyGolly.transform.position, plushRot2) as GameObject; 
         materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -463,7 +461,7 @@ public void musicOnOff(){
        newbulet3 = Instantiate(Resources.Load("UGoli") as GameObject, backMyGolly1.transform.position, backMyGolly1.transform.rotation) as GameObject;
          newbulet3.rigidbody.AddForce(newbulet3.transform.forward * 70);
 
-        Quaternion plushRot3 = Quaternion.Euler(backMyGolly1.transform.rotation.x + 90, backMyGolly1.transform.rotation.y+180, backMyGolly1.transform.rotation.z);
+        Quaternion plushRot3 = Quaternion.Euler(backMyGolly1.transform.eulerAngles.x + 90, backMyGolly1.transform.eulerAngles.y+180, backMyGolly1.transform.eulerAngles.z);
          nextMuzzleFlashTime = Time.time + 1 / rate; 
         GameObject newMuzzleFlash3 = Instantiate(Resources.Load("muzzleFlash") as GameObject, backMyGolly1.transform.position, plushRot3) as GameObject; 
         materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
@@ -599,9 +597,9 @@ public void musicOnOff(){
 		}
 		else if(tructSelected == 5)
 		{
-			// The int overload returns 1, 2 or 3, so each rocket from this vehicle comes from one
-			// of the first three launch points, plus one from the back point.
-			int randomMyRocket=Random.Range(1, 4);
+			// The int overload returns 1 to 4, so each rocket from this vehicle comes from one of
+			// the four launch points, plus one from the back point.
+			int randomMyRocket=Random.Range(1, 5);
 			Transform myMissile_G;
 			if(randomMyRocket==1){
 				myMissile_G=myMissile;
@@ -667,8 +665,8 @@ public void musicOnOff(){
         bosterManage();
 
       
-        // Each use starts its own 10 s timer. If two uses overlap, the first timer to finish ends
-        // the boost.
+        // Each use restarts the 10 s timer, so a second use runs its full 10 s.
+        StopCoroutine("disableBooster");
         StartCoroutine("disableBooster");
     }
 

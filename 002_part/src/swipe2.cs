@@ -48,7 +48,7 @@ public class swipe2 : MonoBehaviour {
 				}
         }
  
-         if(touch.phase == TouchPhase.Ended){
+         if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled){
          carRotation AC = transform.GetComponent<carRotation>();
      AC.rotate = true;
          }
