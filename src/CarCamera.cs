@@ -30,8 +30,8 @@ public partial class CarCamera : UnityEngine.MonoBehaviour
 	{
 		// Missing key returns 0, so with no saved choice the first truck is followed. Any value
 		// above 4 falls through to the last truck.
-		int num = UnityEngine.PlayerPrefs.GetInt("truckSelected111");
-		if (num == 0)
+		int truckSelected = UnityEngine.PlayerPrefs.GetInt("truckSelected111");
+		if (truckSelected == 0)
 		{
 			this.car = UnityEngine.GameObject.Find("1").transform;
 			this.distance = 10;
@@ -39,7 +39,7 @@ public partial class CarCamera : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			if (num == 1)
+			if (truckSelected == 1)
 			{
 				this.car = UnityEngine.GameObject.Find("7").transform;
 				this.distance = 10;
@@ -47,7 +47,7 @@ public partial class CarCamera : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				if (num == 2)
+				if (truckSelected == 2)
 				{
 					this.car = UnityEngine.GameObject.Find("9").transform;
 					this.distance = 14;
@@ -55,7 +55,7 @@ public partial class CarCamera : UnityEngine.MonoBehaviour
 				}
 				else
 				{
-					if (num == 3)
+					if (truckSelected == 3)
 					{
 						this.car = UnityEngine.GameObject.Find("12").transform;
 						this.distance = 12;
@@ -63,7 +63,7 @@ public partial class CarCamera : UnityEngine.MonoBehaviour
 					}
 					else
 					{
-						if (num == 4)
+						if (truckSelected == 4)
 						{
 							this.car = UnityEngine.GameObject.Find("14").transform;
 							this.distance = 10;
@@ -83,27 +83,24 @@ public partial class CarCamera : UnityEngine.MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		float eulerAnglesY = this.rotationVector.y;
+		float wantedRotationAngle = this.rotationVector.y;
 		// Target height is the truck's height plus the offset, so the camera rises and falls with
 		// terrain.
-		float y = this.car.position.y + this.height;
-		float y_2 = this.transform.eulerAngles.y;
-		float y_3 = this.transform.position.y;
+		float wantedHeight = this.car.position.y + this.height;
+		float currentRotationAngle = this.transform.eulerAngles.y;
+		float currentHeight = this.transform.position.y;
 		// LerpAngle takes the short way round 360, so crossing 0/359 does not spin the camera the
 		// long way.
-		y_2 = UnityEngine.Mathf.LerpAngle(y_2, eulerAnglesY, this.rotationDamping * UnityEngine.Time.deltaTime);
-		y_3 = UnityEngine.Mathf.Lerp(y_3, y, this.heightDamping * UnityEngine.Time.deltaTime);
-		UnityEngine.Quaternion rotation = UnityEngine.Quaternion.Euler(0, y_2, 0);
+		currentRotationAngle = UnityEngine.Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, this.rotationDamping * UnityEngine.Time.deltaTime);
+		currentHeight = UnityEngine.Mathf.Lerp(currentHeight, wantedHeight, this.heightDamping * UnityEngine.Time.deltaTime);
+		UnityEngine.Quaternion rotation = UnityEngine.Quaternion.Euler(0, currentRotationAngle, 0);
 		// Position is rebuilt each frame from the truck: placed on it, pushed back along the
 		// damped heading by distance, then given the damped height.
 		this.transform.position = this.car.position;
 		this.transform.position = (this.transform.position - (rotation * UnityEngine.Vector3.forward) * this.distance);
-		float y_4 = y_3;
 		UnityEngine.Vector3 position = this.transform.position;
-		float assignedY;
-		position.y = assignedY = y_4;
-		UnityEngine.Vector3 assignedPosition = default(UnityEngine.Vector3);
-		this.transform.position = (assignedPosition = position);
+		position.y = currentHeight;
+		this.transform.position = position;
 		// Runs in LateUpdate so the truck has already moved this frame before the camera aims at
 		// it.
 		this.transform.LookAt(this.car);

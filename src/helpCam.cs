@@ -32,21 +32,18 @@ public partial class helpCam : UnityEngine.MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		float eulerAnglesY = this.rotationVector.y;
-		float y = this.car.position.y + this.height;
-		float y_2 = this.transform.eulerAngles.y;
-		float y_3 = this.transform.position.y;
-		y_2 = UnityEngine.Mathf.LerpAngle(y_2, eulerAnglesY, this.rotationDamping * UnityEngine.Time.deltaTime);
-		y_3 = UnityEngine.Mathf.Lerp(y_3, y, this.heightDamping * UnityEngine.Time.deltaTime);
-		UnityEngine.Quaternion rotation = UnityEngine.Quaternion.Euler(0, y_2, 0);
+		float wantedRotationAngle = this.rotationVector.y;
+		float wantedHeight = this.car.position.y + this.height;
+		float currentRotationAngle = this.transform.eulerAngles.y;
+		float currentHeight = this.transform.position.y;
+		currentRotationAngle = UnityEngine.Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, this.rotationDamping * UnityEngine.Time.deltaTime);
+		currentHeight = UnityEngine.Mathf.Lerp(currentHeight, wantedHeight, this.heightDamping * UnityEngine.Time.deltaTime);
+		UnityEngine.Quaternion rotation = UnityEngine.Quaternion.Euler(0, currentRotationAngle, 0);
 		this.transform.position = this.car.position;
 		this.transform.position = (this.transform.position - (rotation * UnityEngine.Vector3.forward) * this.distance);
-		float y_4 = y_3;
 		UnityEngine.Vector3 position = this.transform.position;
-		float assignedY;
-		position.y = assignedY = y_4;
-		UnityEngine.Vector3 assignedPosition = default(UnityEngine.Vector3);
-		this.transform.position = (assignedPosition = position);
+		position.y = currentHeight;
+		this.transform.position = position;
 		this.transform.LookAt(this.car);
 	}
 
