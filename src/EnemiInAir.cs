@@ -44,8 +44,8 @@ public class EnemiInAir : MonoBehaviour
 			// A player rocket adds to the hit count only when it hits some other car, not the
 			// player's own truck.
 			if (transform.gameObject.tag != "Player") {
-				GameObject fun = GameObject.Find("PlayAreaMenu");
-				Timer MYSCORE = fun.GetComponent<Timer>();
+				GameObject playAreaMenu = GameObject.Find("PlayAreaMenu");
+				Timer MYSCORE = playAreaMenu.GetComponent<Timer>();
 				MYSCORE.HITCOUNT++;
 				MYSCORE.hitAnimationPlay();
 			}
@@ -64,8 +64,8 @@ public class EnemiInAir : MonoBehaviour
 				GameObject blast = (GameObject)Instantiate(obj2, transform.position, Quaternion.Euler (0, 0, 0));
 				CarInAir = true;
 				StartCoroutine (CarInAirAnimStop ());
-				GameObject funn = GameObject.Find ("PlayAreaMenu");
-				Timer MYSCOREE = funn.GetComponent<Timer> ();
+				GameObject playAreaMenu = GameObject.Find ("PlayAreaMenu");
+				Timer MYSCOREE = playAreaMenu.GetComponent<Timer> ();
 				MYSCOREE.HITCOUNT++;
 				MYSCOREE.hitAnimationPlay ();
 			}

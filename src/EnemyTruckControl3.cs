@@ -725,10 +725,10 @@ public class EnemyTruckControl3 : MonoBehaviour {
 				
 				if(flag1.activeSelf)
 				{
-					string str2 = other.gameObject.name;		
-					GameObject Player =  GameObject.Find(str2);
+					string eName = other.gameObject.name;		
+					GameObject EnemyCar =  GameObject.Find(eName);
 					
-					EnemyTruckControl1 NavScript = Player.GetComponent<EnemyTruckControl1>();
+					EnemyTruckControl1 NavScript = EnemyCar.GetComponent<EnemyTruckControl1>();
 					
 					NavScript.flag1.SetActive(true);
 					flag1.SetActive(false);	
@@ -740,10 +740,10 @@ public class EnemyTruckControl3 : MonoBehaviour {
 				
 				if(flag1.activeSelf)
 				{
-					string str2 = other.gameObject.name;		
-					GameObject Player =  GameObject.Find(str2);
+					string eName = other.gameObject.name;		
+					GameObject EnemyCar =  GameObject.Find(eName);
 					
-					EnemyTruckControl2 NavScript = Player.GetComponent<EnemyTruckControl2>();
+					EnemyTruckControl2 NavScript = EnemyCar.GetComponent<EnemyTruckControl2>();
 					
 					NavScript.flag1.SetActive(true);
 					flag1.SetActive(false);	
@@ -755,10 +755,10 @@ public class EnemyTruckControl3 : MonoBehaviour {
 				
 				if(flag1.activeSelf)
 				{
-					string str2 = other.gameObject.name;		
-					GameObject Player =  GameObject.Find(str2);
+					string eName = other.gameObject.name;		
+					GameObject EnemyCar =  GameObject.Find(eName);
 					
-					EnemyTruckControl4 NavScript = Player.GetComponent<EnemyTruckControl4>();
+					EnemyTruckControl4 NavScript = EnemyCar.GetComponent<EnemyTruckControl4>();
 					
 					NavScript.flag1.SetActive(true);
 					flag1.SetActive(false);	
@@ -770,10 +770,10 @@ public class EnemyTruckControl3 : MonoBehaviour {
 				
 				if(flag1.activeSelf)
 				{
-					string str2 = other.gameObject.name;		
-					GameObject Player =  GameObject.Find(str2);
+					string eName = other.gameObject.name;		
+					GameObject EnemyCar =  GameObject.Find(eName);
 					
-					EnemyTruckControl5 NavScript = Player.GetComponent<EnemyTruckControl5>();
+					EnemyTruckControl5 NavScript = EnemyCar.GetComponent<EnemyTruckControl5>();
 					
 					NavScript.flag1.SetActive(true);
 					flag1.SetActive(false);	
@@ -785,10 +785,10 @@ public class EnemyTruckControl3 : MonoBehaviour {
 						
 						if(flag1.activeSelf)
 						{
-							string str2 = other.gameObject.name;		
-							GameObject Player =  GameObject.Find(str2);
+							string eName = other.gameObject.name;		
+							GameObject EnemyCar =  GameObject.Find(eName);
 							
-							EnemyTruckControl6 NavScript = Player.GetComponent<EnemyTruckControl6>();
+							EnemyTruckControl6 NavScript = EnemyCar.GetComponent<EnemyTruckControl6>();
 							
 							NavScript.flag1.SetActive(true);
 							flag1.SetActive(false);	

@@ -150,11 +150,11 @@ public class EnemyTruckControl4 : MonoBehaviour
     {
         // This finds the stray empty objects created by the firing coroutines and destroys at most
         // one per frame.
-        GameObject myFLAG = GameObject.Find("New Game Object");
+        GameObject emptyObject = GameObject.Find("New Game Object");
         
-        if (myFLAG)
+        if (emptyObject)
         {
-            Destroy(myFLAG);
+            Destroy(emptyObject);
         }
         drawRayForBullet();
     }
@@ -586,8 +586,8 @@ public class EnemyTruckControl4 : MonoBehaviour
                 if (resetGAME)
                 {
                     flag1.SetActive(false);
-                    GameObject myFLAG = GameObject.FindGameObjectWithTag("Player");
-                    TruckControl myScrip = myFLAG.GetComponent<TruckControl>();
+                    GameObject Player = GameObject.FindGameObjectWithTag("Player");
+                    TruckControl myScrip = Player.GetComponent<TruckControl>();
                     myScrip.ResetGame();
                 }
             }
@@ -686,10 +686,10 @@ public class EnemyTruckControl4 : MonoBehaviour
                     StartCoroutine(WaitDelay());
                     if (flag1.activeSelf)
                     {
-                        string abc = other.gameObject.name;
+                        string eName = other.gameObject.name;
                         // The rival is looked up again by name, so two objects sharing that name
                         // could pick the wrong one.
-                        GameObject enemy1 = GameObject.Find(abc);
+                        GameObject enemy1 = GameObject.Find(eName);
                         EnemyTruckControl1 scrip1 = enemy1.GetComponent<EnemyTruckControl1>();
                         scrip1.flag1.SetActive(true);
                         flag1.SetActive(false);
@@ -704,8 +704,8 @@ public class EnemyTruckControl4 : MonoBehaviour
                     StartCoroutine(WaitDelay());
                     if (flag1.activeSelf)
                     {
-                        string abc = other.gameObject.name;
-                        GameObject enemy1 = GameObject.Find(abc);
+                        string eName = other.gameObject.name;
+                        GameObject enemy1 = GameObject.Find(eName);
                         EnemyTruckControl2 scrip1 = enemy1.GetComponent<EnemyTruckControl2>();
                         scrip1.flag1.SetActive(true);
                         flag1.SetActive(false);
@@ -720,8 +720,8 @@ public class EnemyTruckControl4 : MonoBehaviour
                     StartCoroutine(WaitDelay());
                     if (flag1.activeSelf)
                     {
-                        string abc = other.gameObject.name;
-                        GameObject enemy1 = GameObject.Find(abc);
+                        string eName = other.gameObject.name;
+                        GameObject enemy1 = GameObject.Find(eName);
                         EnemyTruckControl3 scrip1 = enemy1.GetComponent<EnemyTruckControl3>();
                         scrip1.flag1.SetActive(true);
                         flag1.SetActive(false);
@@ -736,8 +736,8 @@ public class EnemyTruckControl4 : MonoBehaviour
                     StartCoroutine(WaitDelay());
                     if (flag1.activeSelf)
                     {
-                        string abc = other.gameObject.name;
-                        GameObject enemy1 = GameObject.Find(abc);
+                        string eName = other.gameObject.name;
+                        GameObject enemy1 = GameObject.Find(eName);
                         EnemyTruckControl5 scrip1 = enemy1.GetComponent<EnemyTruckControl5>();
                         scrip1.flag1.SetActive(true);
                         flag1.SetActive(false);
@@ -752,8 +752,8 @@ public class EnemyTruckControl4 : MonoBehaviour
                     StartCoroutine(WaitDelay());
                     if (flag1.activeSelf)
                     {
-                        string abc = other.gameObject.name;
-                        GameObject enemy1 = GameObject.Find(abc);
+                        string eName = other.gameObject.name;
+                        GameObject enemy1 = GameObject.Find(eName);
                         EnemyTruckControl6 scrip1 = enemy1.GetComponent<EnemyTruckControl6>();
                         scrip1.flag1.SetActive(true);
                         flag1.SetActive(false);

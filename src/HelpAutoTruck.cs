@@ -347,10 +347,10 @@ public class HelpAutoTruck : MonoBehaviour
         RunCam.enabled = true;
 
         GameObject moveto = GameObject.Find("RunCamera");
-        HelpRunCam foo = moveto.GetComponent<HelpRunCam>();
+        HelpRunCam runCam = moveto.GetComponent<HelpRunCam>();
         // Starts HelpRunCam's fly-in to its first target; that camera later turns RunCarCheck on
         // through OkClickArrow.
-        foo.Aproach1 = true;
+        runCam.Aproach1 = true;
 
 
 

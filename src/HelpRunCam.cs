@@ -86,9 +86,9 @@ public class HelpRunCam : MonoBehaviour {
 
 		// Expects an object named "7" carrying HelpAutoTruck; setting RunCarCheck there starts
 		// that truck's steering and drive.
-		GameObject whrtoget = GameObject.Find ("7");
-		HelpAutoTruck foo = whrtoget.GetComponent<HelpAutoTruck> ();
-		foo.RunCarCheck = true;
+		GameObject truck = GameObject.Find ("7");
+		HelpAutoTruck autoTruck = truck.GetComponent<HelpAutoTruck> ();
+		autoTruck.RunCarCheck = true;
 
 	}
 }

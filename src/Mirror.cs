@@ -29,7 +29,7 @@ public class Mirror : MonoBehaviour {
     /// Mirror toggle state: true means the next mirror() call turns a camera on, false means it
     /// turns every camera off.
     /// </summary>
-    private bool i;
+    private bool turnMirrorOn;
 
   
 	/// <summary>
@@ -56,7 +56,7 @@ public class Mirror : MonoBehaviour {
         mirror5.enabled = false;
         mirror6.enabled = false;
 
-        i = true;
+        turnMirrorOn = true;
         // "symbol" is read as 1-based: a stored 1 selects Banner1[0]. An unset key returns 0,
         // which gives index -1 and throws, so the key must be written before this scene loads.
         int check = PlayerPrefs.GetInt("symbol");
@@ -85,7 +85,7 @@ public class Mirror : MonoBehaviour {
             bgsound.BTEffect();
 
         }
-        if (i)
+        if (turnMirrorOn)
         {        
             // 0 to 4 pick mirror1 to mirror5. Every other value, including negatives, falls
             // through to mirror6.
@@ -146,7 +146,7 @@ public class Mirror : MonoBehaviour {
                 mirror5.enabled = false;
                 mirror6.enabled = true;
             }
-        i = false;
+        turnMirrorOn = false;
         }
         else 
         {
@@ -157,7 +157,7 @@ public class Mirror : MonoBehaviour {
             mirror5.enabled = false;
             mirror6.enabled = false;
 
-            i = true;
+            turnMirrorOn = true;
         }
     }
 

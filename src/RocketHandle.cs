@@ -25,10 +25,10 @@ public class RocketHandle : MonoBehaviour
 	/// Needs a trigger collider on one side of the contact. Any tag other than the listed vehicle
 	/// tags or "Ground" passes through with no blast.
 	/// </summary>
-	void OnTriggerEnter(Collider other123)
+	void OnTriggerEnter(Collider other)
 	{
 		
-        if (other123.gameObject.tag == "Enemy" || other123.gameObject.tag == "Enemy1" || other123.gameObject.tag == "Enemy2" || other123.gameObject.tag == "Enemy3" || other123.gameObject.tag == "Enemy4" || other123.gameObject.tag == "Enemy5" || other123.gameObject.tag == "Enemy6" || other123.gameObject.tag == "Player") 
+        if (other.gameObject.tag == "Enemy" || other.gameObject.tag == "Enemy1" || other.gameObject.tag == "Enemy2" || other.gameObject.tag == "Enemy3" || other.gameObject.tag == "Enemy4" || other.gameObject.tag == "Enemy5" || other.gameObject.tag == "Enemy6" || other.gameObject.tag == "Player") 
 		{
 
 			// The blast is loaded from Resources by name, so the "BlastEfect" prefab must stay
@@ -38,7 +38,7 @@ public class RocketHandle : MonoBehaviour
 	
 			Destroy(gameObject);
 		}
-        if (other123.gameObject.tag == "Ground")
+        if (other.gameObject.tag == "Ground")
         {
 
             Instantiate(Resources.Load("BlastEfect") as GameObject, transform.position + new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0));

@@ -13,7 +13,7 @@ public class SetArrow : MonoBehaviour
     public GameObject Flag4;
     public GameObject Flag5;
     public GameObject Flag6;
-    int temp;
+    int truckSelected;
 	private GameObject FinishPoint;
     private GameObject Start_Flag;
 
@@ -21,25 +21,25 @@ public class SetArrow : MonoBehaviour
 	{
         // Same "truckSelected111" index as Mirror: 0 to 4 map to gates 1 to 5 and any other value
         // maps to gate 6.
-        temp = PlayerPrefs.GetInt("truckSelected111");
+        truckSelected = PlayerPrefs.GetInt("truckSelected111");
 
-        if (temp == 0)
+        if (truckSelected == 0)
         {
             FinishPoint = GameObject.Find("gate1_reach");
         }
-        else if (temp == 1)
+        else if (truckSelected == 1)
         {
             FinishPoint = GameObject.Find("gate2_reach");
         }
-        else if (temp == 2)
+        else if (truckSelected == 2)
         {
             FinishPoint = GameObject.Find("gate3_reach");
         }
-        else if (temp == 3)
+        else if (truckSelected == 3)
         {
             FinishPoint = GameObject.Find("gate4_reach");
         }
-        else if (temp == 4)
+        else if (truckSelected == 4)
         {
             FinishPoint = GameObject.Find("gate5_reach");
         }
@@ -67,7 +67,7 @@ public class SetArrow : MonoBehaviour
         {
             transform.LookAt(Start_Flag.transform);
         }
-        else if (temp == 0)
+        else if (truckSelected == 0)
         {
             // The player's own truck flag is used here; an active flag sends the arrow to the
             // finish gate.
@@ -80,7 +80,7 @@ public class SetArrow : MonoBehaviour
                 enemy1();
             }
         }
-        else if (temp == 1)
+        else if (truckSelected == 1)
         {
             if (Flag2.activeSelf)
             {
@@ -91,7 +91,7 @@ public class SetArrow : MonoBehaviour
                 enemy2();
             }
         }
-        else if (temp == 2)
+        else if (truckSelected == 2)
         {
             if (Flag3.activeSelf)
             {
@@ -102,7 +102,7 @@ public class SetArrow : MonoBehaviour
                 enemy3();
             }
         }
-        else if (temp == 3)
+        else if (truckSelected == 3)
         {
             if (Flag4.activeSelf)
             {
@@ -113,7 +113,7 @@ public class SetArrow : MonoBehaviour
                 enemy4();
             }
         }
-        else if (temp == 4)
+        else if (truckSelected == 4)
         {
             if (Flag5.activeSelf)
             {
