@@ -604,9 +604,9 @@ public class EnemyTruckControl1 : MonoBehaviour {
                     int plyrSound = PlayerPrefs.GetInt("sound2");
                     if (plyrSound != 1)
                     {
-                        GameObject jsonLoadPlus = GameObject.Find("forSound");
-                        BGSound gg2 = jsonLoadPlus.GetComponent<BGSound>();
-                        gg2.playAccidentSound();
+                        GameObject forSound = GameObject.Find("forSound");
+                        BGSound bgsound = forSound.GetComponent<BGSound>();
+                        bgsound.playAccidentSound();
                     }
                 }
 				GameObject Player = GameObject.FindGameObjectWithTag ("Player");

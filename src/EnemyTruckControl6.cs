@@ -219,17 +219,17 @@ public class EnemyTruckControl6 : MonoBehaviour
 	/// </summary>
 	private void GetSteer()
 	{
-		GameObject wayPoint = GameObject.FindGameObjectWithTag ("Player");
-		TruckControl loadWAypoint = wayPoint ? wayPoint.GetComponent<TruckControl> () : null;
-		GameObject flagUi = GameObject.FindGameObjectWithTag ("FLAG");
-		if (wayPoint) {
+		GameObject Player = GameObject.FindGameObjectWithTag ("Player");
+		TruckControl playerScript = Player ? Player.GetComponent<TruckControl> () : null;
+		GameObject Flag = GameObject.FindGameObjectWithTag ("FLAG");
+		if (Player) {
 			// With no flag anywhere the target stays at world x=0, z=0.
 			float XX = 0f;
 			float ZZ = 0f;
-			if(flagUi)
+			if(Flag)
 			{
-				XX = flagUi.transform.position.x;
-				ZZ=flagUi.transform.position.z;
+				XX = Flag.transform.position.x;
+				ZZ=Flag.transform.position.z;
 			}
 			else
 			{
@@ -239,11 +239,11 @@ public class EnemyTruckControl6 : MonoBehaviour
 					ZZ=FinishPoint.transform.position.z;
 					
 				}
-				else if(loadWAypoint.flag1.activeSelf)
+				else if(playerScript.flag1.activeSelf)
 				{
 					
-					XX=wayPoint.transform.position.x;
-					ZZ=wayPoint.transform.position.z;
+					XX=Player.transform.position.x;
+					ZZ=Player.transform.position.z;
 				}
 				else
 				{
@@ -256,8 +256,8 @@ public class EnemyTruckControl6 : MonoBehaviour
 					GameObject etruck5 = GameObject.Find("14");
 					if(etruck1.tag=="Enemy1")
 					{
-						EnemyTruckControl1 loadWAypoint1=etruck1.GetComponent<EnemyTruckControl1>();
-						if(loadWAypoint1.flag1.activeSelf)
+						EnemyTruckControl1 etruck1Script=etruck1.GetComponent<EnemyTruckControl1>();
+						if(etruck1Script.flag1.activeSelf)
 						{
 							XX=etruck1.transform.position.x;
 							ZZ=etruck1.transform.position.z;
@@ -265,8 +265,8 @@ public class EnemyTruckControl6 : MonoBehaviour
 					}
 					if(etruck2.tag=="Enemy2")
 					{
-						EnemyTruckControl2 loadWAypoint2=etruck2.GetComponent<EnemyTruckControl2>();
-						if(loadWAypoint2.flag1.activeSelf)
+						EnemyTruckControl2 etruck2Script=etruck2.GetComponent<EnemyTruckControl2>();
+						if(etruck2Script.flag1.activeSelf)
 						{
 							XX=etruck2.transform.position.x;
 							ZZ=etruck2.transform.position.z;
@@ -274,8 +274,8 @@ public class EnemyTruckControl6 : MonoBehaviour
 					}
 					if(etruck3.tag=="Enemy3")
 					{
-						EnemyTruckControl3 loadWAypoint3=etruck3.GetComponent<EnemyTruckControl3>();
-						if(loadWAypoint3.flag1.activeSelf)
+						EnemyTruckControl3 etruck3Script=etruck3.GetComponent<EnemyTruckControl3>();
+						if(etruck3Script.flag1.activeSelf)
 						{
 							XX=etruck3.transform.position.x;
 							ZZ=etruck3.transform.position.z;
@@ -283,8 +283,8 @@ public class EnemyTruckControl6 : MonoBehaviour
 					}
 					if(etruck4.tag=="Enemy4")
 					{
-						EnemyTruckControl4 loadWAypoint4=etruck4.GetComponent<EnemyTruckControl4>();
-						if(loadWAypoint4.flag1.activeSelf)
+						EnemyTruckControl4 etruck4Script=etruck4.GetComponent<EnemyTruckControl4>();
+						if(etruck4Script.flag1.activeSelf)
 						{
 							XX=etruck4.transform.position.x;
 							ZZ=etruck4.transform.position.z;
@@ -292,8 +292,8 @@ public class EnemyTruckControl6 : MonoBehaviour
 					}
 					if(etruck5.tag=="Enemy5")
 					{
-						EnemyTruckControl5 loadWAypoint4=etruck5.GetComponent<EnemyTruckControl5>();
-						if(loadWAypoint4.flag1.activeSelf)
+						EnemyTruckControl5 etruck5Script=etruck5.GetComponent<EnemyTruckControl5>();
+						if(etruck5Script.flag1.activeSelf)
 						{
 							XX=etruck5.transform.position.x;
 							ZZ=etruck5.transform.position.z;

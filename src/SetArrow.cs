@@ -155,8 +155,8 @@ public class SetArrow : MonoBehaviour
         // read.
         if (car2.tag == "Enemy2")
         {
-            EnemyTruckControl2 EnemyTruckControl1 = car2.GetComponent<EnemyTruckControl2>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl2 carControl = car2.GetComponent<EnemyTruckControl2>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car2.transform);
             }
@@ -164,32 +164,32 @@ public class SetArrow : MonoBehaviour
         }
         if (car3.tag == "Enemy3")
         {
-            EnemyTruckControl3 EnemyTruckControl1 = car3.GetComponent<EnemyTruckControl3>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl3 carControl = car3.GetComponent<EnemyTruckControl3>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car3.transform);
             }
         }
         if (car4.tag == "Enemy4")
         {
-            EnemyTruckControl4 EnemyTruckControl1 = car4.GetComponent<EnemyTruckControl4>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl4 carControl = car4.GetComponent<EnemyTruckControl4>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car4.transform);
             }
         }
         if (car5.tag == "Enemy5")
         {
-            EnemyTruckControl5 EnemyTruckControl1 = car5.GetComponent<EnemyTruckControl5>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl5 carControl = car5.GetComponent<EnemyTruckControl5>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car5.transform);
             }
         }
         if (car6.tag == "Enemy6")
         {
-            EnemyTruckControl6 EnemyTruckControl1 = car6.GetComponent<EnemyTruckControl6>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl6 carControl = car6.GetComponent<EnemyTruckControl6>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car6.transform);
             }
@@ -208,8 +208,8 @@ public class SetArrow : MonoBehaviour
 
         if (car1.tag == "Enemy1")
         {
-            EnemyTruckControl1 EnemyTruckControl1 = car1.GetComponent<EnemyTruckControl1>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl1 carControl = car1.GetComponent<EnemyTruckControl1>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car1.transform);
             }
@@ -217,32 +217,32 @@ public class SetArrow : MonoBehaviour
         }
         if (car3.tag == "Enemy3")
         {
-            EnemyTruckControl3 EnemyTruckControl1 = car3.GetComponent<EnemyTruckControl3>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl3 carControl = car3.GetComponent<EnemyTruckControl3>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car3.transform);
             }
         }
         if (car4.tag == "Enemy4")
         {
-            EnemyTruckControl4 EnemyTruckControl1 = car4.GetComponent<EnemyTruckControl4>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl4 carControl = car4.GetComponent<EnemyTruckControl4>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car4.transform);
             }
         }
         if (car5.tag == "Enemy5")
         {
-            EnemyTruckControl5 EnemyTruckControl1 = car5.GetComponent<EnemyTruckControl5>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl5 carControl = car5.GetComponent<EnemyTruckControl5>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car5.transform);
             }
         }
         if (car6.tag == "Enemy6")
         {
-            EnemyTruckControl6 EnemyTruckControl1 = car6.GetComponent<EnemyTruckControl6>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl6 carControl = car6.GetComponent<EnemyTruckControl6>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car6.transform);
             }
@@ -261,8 +261,8 @@ public class SetArrow : MonoBehaviour
 
         if (car1.tag == "Enemy1")
         {
-            EnemyTruckControl1 EnemyTruckControl1 = car1.GetComponent<EnemyTruckControl1>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl1 carControl = car1.GetComponent<EnemyTruckControl1>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car1.transform);
             }
@@ -270,32 +270,32 @@ public class SetArrow : MonoBehaviour
         }
         if (car2.tag == "Enemy2")
         {
-            EnemyTruckControl2 EnemyTruckControl1 = car2.GetComponent<EnemyTruckControl2>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl2 carControl = car2.GetComponent<EnemyTruckControl2>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car2.transform);
             }
         }
         if (car4.tag == "Enemy4")
         {
-            EnemyTruckControl4 EnemyTruckControl1 = car4.GetComponent<EnemyTruckControl4>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl4 carControl = car4.GetComponent<EnemyTruckControl4>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car4.transform);
             }
         }
         if (car5.tag == "Enemy5")
         {
-            EnemyTruckControl5 EnemyTruckControl1 = car5.GetComponent<EnemyTruckControl5>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl5 carControl = car5.GetComponent<EnemyTruckControl5>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car5.transform);
             }
         }
         if (car6.tag == "Enemy6")
         {
-            EnemyTruckControl6 EnemyTruckControl1 = car6.GetComponent<EnemyTruckControl6>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl6 carControl = car6.GetComponent<EnemyTruckControl6>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car6.transform);
             }
@@ -314,8 +314,8 @@ public class SetArrow : MonoBehaviour
 
         if (car1.tag == "Enemy1")
         {
-            EnemyTruckControl1 EnemyTruckControl1 = car1.GetComponent<EnemyTruckControl1>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl1 carControl = car1.GetComponent<EnemyTruckControl1>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car1.transform);
             }
@@ -323,32 +323,32 @@ public class SetArrow : MonoBehaviour
         }
         if (car2.tag == "Enemy2")
         {
-            EnemyTruckControl2 EnemyTruckControl1 = car2.GetComponent<EnemyTruckControl2>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl2 carControl = car2.GetComponent<EnemyTruckControl2>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car2.transform);
             }
         }
         if (car3.tag == "Enemy3")
         {
-            EnemyTruckControl3 EnemyTruckControl1 = car3.GetComponent<EnemyTruckControl3>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl3 carControl = car3.GetComponent<EnemyTruckControl3>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car3.transform);
             }
         }
         if (car5.tag == "Enemy5")
         {
-            EnemyTruckControl5 EnemyTruckControl1 = car5.GetComponent<EnemyTruckControl5>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl5 carControl = car5.GetComponent<EnemyTruckControl5>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car5.transform);
             }
         }
         if (car6.tag == "Enemy6")
         {
-            EnemyTruckControl6 EnemyTruckControl1 = car6.GetComponent<EnemyTruckControl6>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl6 carControl = car6.GetComponent<EnemyTruckControl6>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car6.transform);
             }
@@ -367,8 +367,8 @@ public class SetArrow : MonoBehaviour
 
         if (car1.tag == "Enemy1")
         {
-            EnemyTruckControl1 EnemyTruckControl1 = car1.GetComponent<EnemyTruckControl1>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl1 carControl = car1.GetComponent<EnemyTruckControl1>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car1.transform);
             }
@@ -376,32 +376,32 @@ public class SetArrow : MonoBehaviour
         }
         if (car2.tag == "Enemy2")
         {
-            EnemyTruckControl2 EnemyTruckControl1 = car2.GetComponent<EnemyTruckControl2>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl2 carControl = car2.GetComponent<EnemyTruckControl2>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car2.transform);
             }
         }
         if (car3.tag == "Enemy3")
         {
-            EnemyTruckControl3 EnemyTruckControl1 = car3.GetComponent<EnemyTruckControl3>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl3 carControl = car3.GetComponent<EnemyTruckControl3>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car3.transform);
             }
         }
         if (car4.tag == "Enemy4")
         {
-            EnemyTruckControl4 EnemyTruckControl1 = car4.GetComponent<EnemyTruckControl4>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl4 carControl = car4.GetComponent<EnemyTruckControl4>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car4.transform);
             }
         }
         if (car6.tag == "Enemy6")
         {
-            EnemyTruckControl6 EnemyTruckControl1 = car6.GetComponent<EnemyTruckControl6>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl6 carControl = car6.GetComponent<EnemyTruckControl6>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car6.transform);
             }
@@ -420,8 +420,8 @@ public class SetArrow : MonoBehaviour
 
         if (car1.tag == "Enemy1")
         {
-            EnemyTruckControl1 EnemyTruckControl1 = car1.GetComponent<EnemyTruckControl1>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl1 carControl = car1.GetComponent<EnemyTruckControl1>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car1.transform);
             }
@@ -429,32 +429,32 @@ public class SetArrow : MonoBehaviour
         }
         if (car2.tag == "Enemy2")
         {
-            EnemyTruckControl2 EnemyTruckControl1 = car2.GetComponent<EnemyTruckControl2>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl2 carControl = car2.GetComponent<EnemyTruckControl2>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car2.transform);
             }
         }
         if (car3.tag == "Enemy3")
         {
-            EnemyTruckControl3 EnemyTruckControl1 = car3.GetComponent<EnemyTruckControl3>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl3 carControl = car3.GetComponent<EnemyTruckControl3>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car3.transform);
             }
         }
         if (car4.tag == "Enemy4")
         {
-            EnemyTruckControl4 EnemyTruckControl1 = car4.GetComponent<EnemyTruckControl4>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl4 carControl = car4.GetComponent<EnemyTruckControl4>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car4.transform);
             }
         }
         if (car5.tag == "Enemy5")
         {
-            EnemyTruckControl5 EnemyTruckControl1 = car5.GetComponent<EnemyTruckControl5>();
-            if (EnemyTruckControl1.flag1.activeSelf)
+            EnemyTruckControl5 carControl = car5.GetComponent<EnemyTruckControl5>();
+            if (carControl.flag1.activeSelf)
             {
                 transform.LookAt(car5.transform);
             }

@@ -263,9 +263,9 @@ public void musicOnOff(){
      // Every "new GameObject()" in the firing code leaves an empty object under Unity's default
      // name "New Game Object", and Instantiate then replaces the reference. This lookup removes
      // one of them per frame, so a burst every 0.1 s can leave more behind than are removed.
-     GameObject _coin1 = GameObject.Find("New Game Object");
-     if(_coin1){
-     Destroy(_coin1);}
+     GameObject emptyObject = GameObject.Find("New Game Object");
+     if(emptyObject){
+     Destroy(emptyObject);}
     }
 
         /// <summary>
