@@ -61,7 +61,7 @@ public class EnemiInAir : MonoBehaviour
 			{
 				UB_SHOT = 0;
 				GameObject obj2 = Resources.Load("BlastEfect") as GameObject;
-				GameObject blast = (GameObject)Instantiate(obj2, transform.position, Quaternion.Euler (0, 0, 0));
+				Instantiate(obj2, transform.position, Quaternion.Euler (0, 0, 0));
 				CarInAir = true;
 				StartCoroutine (CarInAirAnimStop ());
 				GameObject playAreaMenu = GameObject.Find ("PlayAreaMenu");
